@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class FruitTrigger : MonoBehaviour {
+
+	bool fruitInTrigger;
+
+	void OnTriggerStay2D() {
+	}
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class InstructionsScene : MonoBehaviour {
+
+	void Start () {
+	
+	}
+	
+
+	void Update () {
+	
+	}
+}
