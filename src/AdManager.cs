@@ -1,12 +1,15 @@
 using UnityEngine;
 using UnityEngine.Advertisements;
 /// <summary>
-/// Shows the rewarded video and grants the bonus through youOnCycle, which must be assigned before
-/// an ad finishes.
+/// Shows the rewarded video and grants the bonus through the game the scene assigned, which must be
+/// assigned before an ad finishes.
 /// </summary>
 public class AdManager : MonoBehaviour
 {
     public YouOnCycle youOnCycle;
+    public YouOnScooter youOnScooter;
+    public YouOnStandingVehicle2 youOnStandingVehicle2;
+    public ScooterScene2 scooterScene2;
     public void ShowRewardedAd()
     {
         // When no rewarded video is ready, nothing is shown and no callback runs, so the player
@@ -27,7 +30,10 @@ public class AdManager : MonoBehaviour
         {
             case ShowResult.Finished:
                 Debug.Log("The ad was successfully shown.");
-                youOnCycle.AdCompleted();
+                if (youOnCycle != null) youOnCycle.AdCompleted();
+                if (youOnScooter != null) youOnScooter.AdCompleted();
+                if (youOnStandingVehicle2 != null) youOnStandingVehicle2.AdCompleted();
+                if (scooterScene2 != null) scooterScene2.AdCompleted();
                 break;
             case ShowResult.Skipped:
                 Debug.Log("The ad was skipped before reaching the end.");

@@ -3,11 +3,10 @@ using UnityEngine;
 public class CloudCatcher : MonoBehaviour
 {
     /// <summary>
-    /// Destroy receives the collider that entered the trigger, so that collider component is
-    /// removed.
+    /// Removes the cloud that entered the trigger.
     /// </summary>
     private void OnTriggerEnter2D(Collider2D other)
     {
-        Destroy(other);
+        Destroy(other.gameObject);
     }
 }

@@ -195,8 +195,8 @@ public class Cyclist : MonoBehaviour
 
 					//Get kick scooter time slots
 					sellingScene.GetNewTimeSlots();
-					// New slots are fetched first so index 0 is fresh, e.g. 7 gives "01:07 am".
-					sellingScene.timeText.text = "01:" + sellingScene.kickScooterTimeSlots[0].ToString("00") + " am";
+					// New slots are fetched first so index 0 is fresh, e.g. 7 gives "01:07 pm".
+					sellingScene.timeText.text = "01:" + sellingScene.kickScooterTimeSlots[0].ToString("00") + " pm";
 
 					//Random bonus
 					sellingScene.GetRandomFruits();

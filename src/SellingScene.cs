@@ -239,8 +239,7 @@ public class SellingScene : MonoBehaviour {
 		for(int i = 0; i < numberOfStandingVehicles; i++) {
 			standingVehicleTimeSlots.Add(Random.Range(0, 60));
 		}
-		// The cyclist list gets numberOfStandingVehicles entries, not numberOfCyclists.
-		for(int i = 0; i < numberOfStandingVehicles; i++) {
+		for(int i = 0; i < numberOfCyclists; i++) {
 			cyclistTimeSlots.Add(Random.Range(0, 60));
 		}
 		for(int i = 0; i < numberOfKickScooters; i++) {

@@ -102,9 +102,9 @@ public class StandingVehicle : MonoBehaviour {
 		else if(SellingScene.cyclistComing){
 			cyclist.GetComponent<Animator>().SetBool("In", true);
 			sellingScene.currentType = "Cyclist";
-			// Adds slots again to every list; the cyclist time below reads wheelchairTimeSlots[0].
+			// Adds slots again to every list; the cyclist time below reads cyclistTimeSlots[0].
 			sellingScene.GetNewTimeSlots();
-			sellingScene.timeText.text = "12:" + sellingScene.wheelchairTimeSlots[0].ToString("00") + " am";
+			sellingScene.timeText.text = "12:" + sellingScene.cyclistTimeSlots[0].ToString("00") + " pm";
 			sellingScene.GetRandomFruits();
 		}
 		else {

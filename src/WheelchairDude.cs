@@ -181,7 +181,7 @@ public class WheelchairDude : MonoBehaviour {
 				sellingScene.GetNewTimeSlots ();
 				// New slots are drawn first so the first one is read as the standing vehicle's
 				// arrival time, e.g. 7 gives "11:07 am".
-				sellingScene.timeText.text = "11:" + sellingScene.wheelchairTimeSlots [0].ToString ("00") + " am";
+				sellingScene.timeText.text = "11:" + sellingScene.standingVehicleTimeSlots [0].ToString ("00") + " am";
 				sellingScene.GetRandomFruits ();
 				
 			} else {
