@@ -114,6 +114,16 @@ public abstract class GameTest : IDisposable
     protected static BlenderLid.Juices Juice(string name = "Apple Juice", int mass = 4, float apple = 100, float strawberry = 0) =>
         new BlenderLid.Juices(1, 0.5f, 0, apple, 0, 0, 0, 0, 0, strawberry, 0, mass, name, "Apple: " + apple + "%, \n");
 
+    /// <summary>Pop A Wheelie's rider with its cloud prefab; the road holds it up, so it does not fall.</summary>
+    protected static YouOnCycle Cycle()
+    {
+        YouOnCycle you = Wire(Add<YouOnCycle>("You", null, "YouOnCycle"));
+        you.rb2d.isKinematic = true;
+        you.cloud = Prefab("Cloud", typeof(UnityEngine.UI.Image), typeof(Rigidbody2D), typeof(PopAWheelieCloud));
+        you.cloudSprites = Sprites(8);
+        return you;
+    }
+
     protected static Sprite[] Sprites(int n)
     {
         Sprite[] sprites = new Sprite[n];
