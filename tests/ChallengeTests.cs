@@ -87,6 +87,7 @@ public class ChallengeTests : GameTest
         YouOnStandingVehicle2.highScore = 50;
         YouOnWheelchair.highScore = 9.6f;
         YouOnCycle.miniGamesHighScore = 50;
+        YouOnWheelchair.miniGamesHighScore = 50;
         Load("ScoresScene", () => (scores = WithImages(Add<ScoresScene>())).medalSprites = Sprites(3));
         Engine.Frame();
         Assert.Equal((Color.yellow, "Speed Rail: 100 meters"), (scores.speedRailScore.color, scores.speedRailScore.text));
@@ -110,7 +111,8 @@ public class ChallengeTests : GameTest
         Assert.Equal("(Mini Games Mode)", scores.modeText.text);
         Assert.Equal(("Speed Rail: 0 meters", "Pop A Wheelie: 50 meters"), (scores.speedRailScore.text, scores.popAWheelieScore.text));
         Assert.False(scores.speedRailMedal.activeSelf);
-        Assert.Equal(Color.yellow, scores.popAWheelieScore.color);
+        Assert.Equal((Color.yellow, Color.yellow), (scores.popAWheelieScore.color, scores.hackAShaqScore.color));
+        Assert.Equal("Hack-a-Shaq: 50 points", scores.hackAShaqScore.text);
         scores.BackButton();
         Assert.Equal("MiniGamesScene", Application.loadedLevelName);
     }
