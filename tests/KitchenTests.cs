@@ -92,6 +92,12 @@ public class KitchenTests : GameTest
         Assert.Equal((4, 1), (BlenderLid.sumMass, BlenderLid.storageSpace));
         Assert.Equal(0, kitchen.inBlender.childCount);
         Assert.False(kitchen.lidAnim.GetBool("Blending"));
+        DisableMe slot = Wire(Add<DisableMe>());
+        slot.juiceMadeAudio.clip = new AudioClip { length = 1 };
+        slot.JuiceMade();
+        slot.CutMeOff();
+        Assert.True(slot.juiceMadeAudio.isPlaying);
+        Assert.False(slot.gameObject.activeSelf);
 
         FridgeScene fridge = null;
         kitchen.FridgeButton();

@@ -99,6 +99,30 @@ public class MadnessAndCopterTests : GameTest
         Assert.Equal("MiniGamesScene", Application.loadedLevelName);
     }
 
+    [Fact]
+    public void StonesArePlacedInTheirAreaAndCollectedAtTheEdge()
+    {
+        ScooterScene scene = null;
+        Load("ScooterScene", () =>
+        {
+            scene = Wire(Add<ScooterScene>());
+            GameObject prefab = Prefab("Stone", typeof(Rigidbody2D), typeof(Stone));
+            prefab.tag = "Finish";
+            scene.stones = new[] { prefab, prefab, prefab, prefab, prefab, prefab, prefab, prefab, prefab, prefab };
+            scene.LL.position = new Vector3(-10, -5, 0);
+            scene.UR.position = new Vector3(10, -1, 0);
+        });
+        Engine.Frame();
+        Engine.Frame();
+        GameObject stone = GameObject.FindGameObjectWithTag("Finish");
+        Assert.InRange(stone.transform.position.x, -10.1f, 10);
+        Assert.InRange(stone.transform.position.y, -5.1f, -1);
+        Assert.Equal(-3, stone.GetComponent<Rigidbody2D>().velocity.x);
+        Add<StoneCollector>().SendMessage("OnTriggerEnter2D", stone.AddComponent<Collider2D>());
+        Engine.Frame();
+        Assert.Null(GameObject.FindGameObjectWithTag("Finish"));
+    }
+
     YouOnCopter copter;
 
     void BuildCopter()

@@ -21,7 +21,11 @@ public class RailAndWheelieTests : GameTest
         Wire(rider).rb2D.isKinematic = true;
         Wire(rider.letsRail).audioSource.clip = new AudioClip { length = 2 };
         paint = Wire(Add<KickScooterOnRail>());
+        music = Wire(Add<KSCamera>());
+        music.audioSource.clip = new AudioClip { length = 2 };
     }
+
+    KSCamera music;
 
     /// <summary>Leans the rider right until the tilt passes 0.7.</summary>
     void Fall()
@@ -55,7 +59,8 @@ public class RailAndWheelieTests : GameTest
         rider.rb2D.angularVelocity = 0;
         Engine.Run(20);
         Assert.Same(rider.letsRail.song, rider.letsRail.audioSource.clip);
-        Assert.True(rider.letsRail.audioSource.loop);
+        Assert.Same(music.song, music.audioSource.clip);
+        Assert.True(rider.letsRail.audioSource.loop && music.audioSource.loop);
         Assert.True(rider.score > YouOnScooter.bronze && rider.score < YouOnScooter.silver);
 
         Fall();

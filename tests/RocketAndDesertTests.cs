@@ -96,6 +96,9 @@ public class RocketAndDesertTests : GameTest
         Engine.Frame();
         Assert.True(rocket.canTouch);
         Assert.Equal(rocket.body.material.color.g - 0.15f, rocket.bodyShadow.material.color.g, 5);
+        Rigidbody2D falling = Add<Rigidbody2D>();
+        Add<PlayerCollector>().SendMessage("OnTriggerEnter2D", falling.gameObject.AddComponent<Collider2D>());
+        Assert.True(falling.isKinematic);
         rocket.maxMeters = 120;
         rocket.Death("Hit by a bird!", Color.red);
         Assert.Equal((0f, 120f), (YouOnStandingVehicle2.highScore, YouOnStandingVehicle2.miniGamesHighScore));
@@ -185,6 +188,33 @@ public class RocketAndDesertTests : GameTest
     }
 
     [Fact]
+    public void DesertRidersGetRandomColoursWithDarkerShadows()
+    {
+        WheelchairInDesert wheelchair = null;
+        WheelchairBuddy buddy = null;
+        CyclistInDesert cyclist = null;
+        ScooterInDesert scooter = null;
+        StandingVehicleInDesert standing = null;
+        Load("WheelchairScene2", () =>
+        {
+            wheelchair = Wire(Add<WheelchairInDesert>());
+            buddy = Wire(Add<WheelchairBuddy>());
+            cyclist = Wire(Add<CyclistInDesert>());
+            scooter = Wire(Add<ScooterInDesert>());
+            standing = Wire(Add<StandingVehicleInDesert>());
+        });
+        Engine.Frame();
+        Assert.Equal((wheelchair.neck.color, wheelchair.neckShadow.color), (wheelchair.head.color, wheelchair.forearmShadow.color));
+        Assert.Equal(wheelchair.chair2.color.r - 0.15f, wheelchair.chairShadow2.color.r, 5);
+        Assert.Equal((buddy.neck.color, buddy.wheel.color.b - 0.15f), (buddy.forearm.color, buddy.wheelShadow.color.b));
+        Assert.Equal((cyclist.backPedal.color, cyclist.upperSkin.color), (cyclist.frontPedal.color, cyclist.rightCalf.color));
+        Assert.Equal(cyclist.pole.color.g - 0.15f, cyclist.poleShadow.color.g, 5);
+        Assert.Equal(scooter.scooterSkinShadow.color, scooter.scooterLeftArm.color);
+        Assert.Equal(standing.pants.color.b - 0.15f, standing.pantsShadow.color.b, 5);
+        Assert.NotEqual(standing.pants.color, standing.shirt.color);
+    }
+
+    [Fact]
     public void PassingRidersAreDrawnByHeightAndLeaveOffScreen()
     {
         KickScooterInDesert rider = null;
@@ -198,6 +228,7 @@ public class RocketAndDesertTests : GameTest
         Engine.Frame();
         Assert.Equal("EnemiesInFront", rider.transform.parent.tag);
         Assert.Equal((rider.upperSkin.color, rider.rightShoe.color), (rider.leftCalf.color, rider.leftShoe.color));
+        Assert.Equal(rider.scooter2.color.g - 0.15f, rider.scooter2Shadow.color.g, 5);
         rider.transform.position = new Vector3(0, 150, 0);
         Engine.Frame();
         Assert.Equal("Enemies", rider.transform.parent.tag);

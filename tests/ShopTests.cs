@@ -94,8 +94,15 @@ public class ShopTests : GameTest
         BlenderLid.juiceList.Add(new BlenderLid.Juices(0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 100, 2, "Pear Juice", "Pear: 100%, \n"));
         BlenderLid.storageSpace = 0;
         MainScene.money = 31;
-        Load("FridgeScene", BuildFridge);
+        Fridge door = null;
+        Load("FridgeScene", () =>
+        {
+            BuildFridge();
+            door = Go("Fridge").AddComponent<Fridge>();
+            door.gameObject.AddComponent<Animator>();
+        });
         Engine.Frame();
+        Assert.Equal("ShowFridge", Assert.Single(door.GetComponent<Animator>().triggers));
         int n = 0;
         foreach (Transform bottle in fridge.bottles)
         {
