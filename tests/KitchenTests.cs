@@ -26,7 +26,7 @@ public class KitchenTests : GameTest
     void BuildKitchen()
     {
         fruits = Go("Fruits", null, "Fruits").transform;
-        foreach (string name in new[] { "Apple", "Strawberry", "Banana" }) Fruit(name, fruits);
+        foreach (string name in new[] { "Apple", "Strawberry", "Banana", "Watermelon" }) Fruit(name, fruits);
         kitchen = Wire(Add<KitchenScene>("Kitchen", null, "SceneManager"));
         kitchen.fruits = fruits;
         kitchen.apple = Fruit("Apple", null);
@@ -57,6 +57,8 @@ public class KitchenTests : GameTest
     [Fact]
     public void AnAppleAndAStrawberryBlendIntoOneJuiceThatTheFridgeShows()
     {
+        MainMenuScene.mainMenuLoaded = true;
+        Engine.Build(() => Persistence());
         MainScene.applesInStock = 2;
         MainScene.strawberriesInStock = 1;
         Load("KitchenScene", BuildKitchen);
@@ -92,6 +94,7 @@ public class KitchenTests : GameTest
         Assert.Equal((4, 1), (BlenderLid.sumMass, BlenderLid.storageSpace));
         Assert.Equal(0, kitchen.inBlender.childCount);
         Assert.False(kitchen.lidAnim.GetBool("Blending"));
+        Assert.True(System.IO.File.Exists(saveFile));
         DisableMe slot = Wire(Add<DisableMe>());
         slot.juiceMadeAudio.clip = new AudioClip { length = 1 };
         slot.JuiceMade();
@@ -140,6 +143,7 @@ public class KitchenTests : GameTest
     {
         MainScene.applesInStock = 1;
         MainScene.strawberriesInStock = 1;
+        MainScene.watermelonsInStock = 1;
         Load("KitchenScene", BuildKitchen);
         Engine.Frame();
         Drag("Apple").SendMessage("OnTriggerEnter2D", blender);
@@ -158,5 +162,14 @@ public class KitchenTests : GameTest
         Assert.Equal("Your fridge is full!", lid.juiceName.text);
         Assert.Empty(BlenderLid.juiceList);
         Assert.Equal((1, 1, 3, 2), (MainScene.applesInStock, MainScene.strawberriesInStock, BlenderLid.storageSpace, kitchen.inBlender.childCount));
+
+        // A watermelon counts 4 units and leads the name with the largest share.
+        BlenderLid.storageSpace = 10;
+        Drag("Watermelon").SendMessage("OnTriggerEnter2D", blender);
+        lid.MakeJuice();
+        BlenderLid.Juices juice = Assert.Single(BlenderLid.juiceList);
+        Assert.Equal((8, 50f, 25f, 2), (juice.juiceMass, juice.watermelonPercentage, juice.applePercentage, BlenderLid.storageSpace));
+        Assert.Equal(("Watermelon-Apple-Strawberry Juice", "Watermelon: 50%, \nApple: 25%, \nStrawberry: 25%, \n"), (juice.nameOfJuice, juice.consistsOf));
+        Assert.Equal(0.4725f, juice.juiceColorG, 5);
     }
 }
