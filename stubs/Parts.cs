@@ -179,7 +179,6 @@ namespace UnityEngine
         Vector3[] positions = new Vector3[2];
 
         public void SetPosition(int index, Vector3 position) => positions[index] = position;
-        public Vector3 GetPosition(int index) => positions[index];
 
         internal override void OnCloned() => positions = (Vector3[])positions.Clone();
     }
