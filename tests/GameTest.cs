@@ -81,7 +81,7 @@ public abstract class GameTest : IDisposable
             else if (t == typeof(Transform)) part = Go(f.Name, script.transform).transform;
             else if (t == typeof(AudioClip)) part = new AudioClip { length = 1 };
             else if (typeof(Component).IsAssignableFrom(t) && t.Assembly == typeof(Engine).Assembly)
-                part = typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(t).Invoke(Go(f.Name, script.transform), null);
+                part = AddPart(Go(f.Name, script.transform), t);
             if (part is GameObject go) go.SetActive(false);
             if (part != null) f.SetValue(script, part);
         }
@@ -95,10 +95,13 @@ public abstract class GameTest : IDisposable
         Application.LoadLevel(level);
     }
 
+    static object AddPart(GameObject go, Type part) =>
+        typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(part).Invoke(go, null);
+
     protected static GameObject Prefab(string name, params Type[] parts)
     {
         GameObject go = Engine.Prefab(name);
-        foreach (Type t in parts) typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(t).Invoke(go, null);
+        foreach (Type t in parts) AddPart(go, t);
         return go;
     }
 

@@ -9,6 +9,14 @@ public class ShopTests : GameTest
     FruitStoreScene fruitStore;
     FruitStoreSceneCanvas labels;
 
+    void BuildFruitStore()
+    {
+        fruitStore = Wire(Add<FruitStoreScene>());
+        fruitStore.fruitStoreSceneCanvas = labels = Wire(Add<FruitStoreSceneCanvas>());
+        labels.fruitStoreScene = fruitStore;
+        fruitStore.fruitSprites = Sprites(8);
+    }
+
     [Fact]
     public void FruitStoreSellsWhatTheMoneyCovers()
     {
@@ -17,11 +25,7 @@ public class ShopTests : GameTest
         MainScene.pearsInStock = 2;
         Load("FruitStoreScene", () =>
         {
-            fruitStore = Wire(Add<FruitStoreScene>());
-            labels = Wire(Add<FruitStoreSceneCanvas>());
-            fruitStore.fruitStoreSceneCanvas = labels;
-            labels.fruitStoreScene = fruitStore;
-            fruitStore.fruitSprites = Sprites(8);
+            BuildFruitStore();
             fruitStore.backSignButton.SetActive(true);
         });
         Engine.Frame();
@@ -55,13 +59,7 @@ public class ShopTests : GameTest
     {
         MainScene.money = 1;
         MainScene.applePrice = 1;
-        Load("FruitStoreScene", () =>
-        {
-            fruitStore = Wire(Add<FruitStoreScene>());
-            fruitStore.fruitStoreSceneCanvas = labels = Wire(Add<FruitStoreSceneCanvas>());
-            labels.fruitStoreScene = fruitStore;
-            fruitStore.fruitSprites = Sprites(8);
-        });
+        Load("FruitStoreScene", BuildFruitStore);
         fruitStore.ButtonClick("Apple");
         fruitStore.ArrowButton("Right");
         fruitStore.CheckMarkButton();
