@@ -18,13 +18,13 @@ public class DataPersistence : MonoBehaviour
     public static DataPersistence instance = null;
 
     /// <summary>
-    /// Runs ContinueGameButton on every Awake, so saved progress is loaded into the statics as soon
-    /// as this object starts.
+    /// Runs ContinueGameButton on the first instance's Awake, so saved progress is loaded into the
+    /// statics as soon as this object starts; a later copy leaves the live values alone.
     /// </summary>
     void Awake()
     {
         // The first instance keeps the slot; a later copy from reloading this scene destroys its
-        // own GameObject.
+        // own GameObject and stops there.
         if (instance == null)
         {
             instance = this;
@@ -32,6 +32,7 @@ public class DataPersistence : MonoBehaviour
         else if (instance != this)
         {
             Destroy(gameObject);
+            return;
         }
 
         // Keeps the object alive across scene loads so SaveGame and the restart and continue

@@ -65,15 +65,17 @@ public class FridgeScene : MonoBehaviour {
 			fridgeLevelText.text = "Current Fridge Level: 4";
 		}
 
-		// Each unit of juiceMass fills one bottle, walking the juice list in order; with juice
-		// masses 3 and 2, bottles 1-3 take the first colour and 4-5 the second.
+		// Each unit of juiceMass fills one bottle, walking the juice list in order and the bottle
+		// groups of fridges 1 to 4 in turn; with juice masses 3 and 2, bottles 1-3 take the first
+		// colour and 4-5 the second.
 		if (BlenderLid.juiceList.Count > 0) {
 			// Only colour and mass are copied, so decrementing the local mass leaves the stored
 			// juice untouched.
 			availableJuice = new BlenderLid.Juices (BlenderLid.juiceList [0].juiceColorR, BlenderLid.juiceList [0].juiceColorG, 
 				BlenderLid.juiceList [0].juiceColorB, 0, 0, 0, 0, 0, 0, 0, 0, BlenderLid.juiceList [0].juiceMass, string.Empty, string.Empty);
 
-			foreach (Transform bottle in bottles) {
+			foreach (Transform group in new Transform[] { bottles, bottles2, bottles3, bottles4 })
+			foreach (Transform bottle in group) {
 				if (availableJuice.juiceMass > 0) {
 					bottle.transform.Find ("Content").GetComponent<Image> ().color = new Color (availableJuice.juiceColorR, availableJuice.juiceColorG, availableJuice.juiceColorB);
 					bottle.gameObject.SetActive (true);

@@ -109,6 +109,10 @@ public void AdCompleted()
 	diamondButton.SetActive (false);
 	medals.SetActive (false);
 	audioSource.Play ();
+	if(MainMenuScene.mainMenuLoaded)
+	{
+		dataPersistence.SaveGame ();
+	}
 
 }
 

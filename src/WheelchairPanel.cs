@@ -27,7 +27,15 @@ public class WheelchairPanel : MonoBehaviour {
         youOnWheelchair.canTouch3 = true;
     }
 
+    /// <summary>
+    /// The panel clip's event: starts the song looping, only the first time.
+    /// </summary>
     public void PlayAudio() {
-      
+        if (!audioPlaying) {
+            audioSource.clip = song;
+            audioSource.loop = true;
+            audioSource.Play();
+            audioPlaying = true;
+        }
     }
 }

@@ -228,6 +228,9 @@ public class YouOnCycle : MonoBehaviour {
         audioSource.clip = diamondClip;
         audioSource.loop = false;
         audioSource.Play();        
+        if (MainMenuScene.mainMenuLoaded) {
+            dataPersistence.SaveGame();
+        }
     }
 
     public static bool askForReview;

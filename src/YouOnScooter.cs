@@ -110,6 +110,10 @@ public class YouOnScooter : MonoBehaviour
         audioSource.clip = diamondClip;
         audioSource.loop = false;
         audioSource.Play();
+        if (MainMenuScene.mainMenuLoaded)
+        {
+            dataPersistence.SaveGame();
+        }
 
     }
     void Death()

@@ -113,6 +113,10 @@ public class YouOnStandingVehicle2 : MonoBehaviour
         audioSource.clip = diamondClip;
         audioSource.loop = false;
         audioSource.Play();
+        if (MainMenuScene.mainMenuLoaded)
+        {
+            dataPersistence.SaveGame();
+        }
 
     }
 

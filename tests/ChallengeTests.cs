@@ -63,14 +63,18 @@ public class ChallengeTests : GameTest
         YouOnStandingVehicle2.highScore = YouOnStandingVehicle2.gold;
         YouOnWheelchair.highScore = YouOnWheelchair.gold;
         ScooterScene2.highScore = ScooterScene2.gold - 1;
+        Engine.Build(() => Persistence());
         Load("JuiceChallengeScene", () => WithImages(Add<JuiceChallengeScene>()).ringSprites = Sprites(3));
         Engine.Frame();
         Assert.Equal("JuiceChallengeScene", Application.loadedLevelName);
         ScooterScene2.highScore = ScooterScene2.gold;
+        DataPersistence.instance.SaveGame();
         Application.LoadLevel("JuiceChallengeScene");
         Engine.Frame();
         Assert.Equal("VictoryScene", Application.loadedLevelName);
         Assert.True(JuiceChallengeScene.victorySceneLoaded);
+        // The main menu's own copy of the save object reloads nothing on the way back.
+        Load("MainMenuScene", () => Persistence());
         Application.LoadLevel("JuiceChallengeScene");
         Engine.Frame();
         Assert.Equal("JuiceChallengeScene", Application.loadedLevelName);

@@ -127,6 +127,7 @@ public class KitchenTests : GameTest
         Engine.Frame();
         Assert.StartsWith("You have no fruits to blend!", kitchen.buyFruitsText.text);
 
+        // The last strawberry comes back to the shelf and counts when dragged again.
         MainScene.strawberriesInStock = 1;
         Application.LoadLevel("KitchenScene");
         Engine.Frame();
@@ -134,8 +135,22 @@ public class KitchenTests : GameTest
         floor.SendMessage("OnTriggerEnter2D", strawberry.GetComponent<Collider2D>());
         Engine.Frame();
         Assert.Equal(0, kitchen.draggedStrawberries);
-        Assert.Equal(-347, fruits.Find("Strawberry(Clone)").position.x);
+        Assert.Equal(-347, fruits.Find("Strawberry").position.x);
         Assert.Null(fruits.Find("StrawberryDragged"));
+        Drag("Strawberry");
+        Assert.Equal(1, kitchen.draggedStrawberries);
+
+        // With a copy waiting on the shelf, no other comes back: the strawberries never outnumber the stock.
+        MainScene.strawberriesInStock = 2;
+        Application.LoadLevel("KitchenScene");
+        Engine.Frame();
+        strawberry = Drag("Strawberry");
+        floor.SendMessage("OnTriggerEnter2D", strawberry.GetComponent<Collider2D>());
+        Engine.Frame();
+        Drag("Strawberry");
+        int strawberries = 0;
+        foreach (Transform fruit in fruits) if (fruit.name.StartsWith("Strawberry")) strawberries++;
+        Assert.Equal(2, strawberries);
     }
 
     [Fact]

@@ -232,6 +232,9 @@ public class RailAndWheelieTests : GameTest
     public void AFinishedAdGivesPopAWheelieItsDiamondAndASkippedOneNothing()
     {
         YouOnCycle.diamondCount = 15;
+        MainMenuScene.mainMenuLoaded = true;
+        Engine.Build(() => Persistence());
+        DataPersistence.instance.SaveGame();
         AdManager ads = null;
         Load("BicycleWheelieChallengeScene", () =>
         {
@@ -254,5 +257,13 @@ public class RailAndWheelieTests : GameTest
         Assert.False(cyclist.diamondButton.activeSelf || cyclist.medals.activeSelf);
         Assert.True(cyclist.diamondText.activeSelf);
         Assert.Same(cyclist.diamondClip, cyclist.audioSource.clip);
+
+        // The main menu's own copy of the save object leaves the won diamond alone, and it is saved.
+        Load("MainMenuScene", () => Persistence());
+        Engine.Frame();
+        Assert.Equal((1, 0), (YouOnCycle.totalDiamonds, YouOnCycle.diamondCount));
+        NewRun();
+        Engine.Build(() => Persistence());
+        Assert.Equal((1, 0), (YouOnCycle.totalDiamonds, YouOnCycle.diamondCount));
     }
 }

@@ -148,9 +148,15 @@ public class RocketAndDesertTests : GameTest
     public void HackAShaqMovesByTouchAndCountsPelicansWithAGrowingMultiplier()
     {
         MainMenuScene.mainMenuLoaded = true;
+        WheelchairInStore.chair1Color = new Color(0.2f, 0.4f, 0.6f);
+        WheelchairInStore.wheel2ShadowColor = new Color(0.1f, 0.2f, 0.3f);
         Engine.Build(() => Persistence());
         Load("WheelchairScene2", BuildDesert);
         Engine.Frame();
+        Assert.Equal((WheelchairInStore.chair1Color, WheelchairInStore.wheel2ShadowColor), (chair.chair1.color, chair.wheel2Shadow.color));
+        wheelchairPanel.PlayAudio();
+        Assert.True(wheelchairPanel.audioSource.isPlaying && wheelchairPanel.audioSource.loop);
+        Assert.Same(wheelchairPanel.song, wheelchairPanel.audioSource.clip);
         Touch(1000);
         Engine.Frame();
         Assert.Equal(100, chair.transform.position.y);
@@ -183,6 +189,7 @@ public class RocketAndDesertTests : GameTest
         Engine.Frame();
         pelicanTrigger.SendMessage("OnTriggerEnter2D");
         Assert.Equal((6f, 1f), (YouOnWheelchair.highScore, YouOnWheelchair.miniGamesHighScore));
+        Assert.Equal(chair.wheel.color.g - 0.15f, chair.wheelShadow.color.g, 5);
         chair.BackButton();
         Assert.Equal("MiniGamesScene", Application.loadedLevelName);
     }

@@ -77,12 +77,13 @@ public class ShopTests : GameTest
     void BuildFridge()
     {
         fridge = Wire(Add<FridgeScene>());
-        for (int i = 0; i < 6; i++)
-        {
-            GameObject bottle = Go("Bottle", fridge.bottles);
-            bottle.SetActive(false);
-            Add<Image>("Content", bottle.transform);
-        }
+        foreach (Transform group in new[] { fridge.bottles, fridge.bottles2 })
+            for (int i = 0; i < 5; i++)
+            {
+                GameObject bottle = Go("Bottle", group);
+                bottle.SetActive(false);
+                Add<Image>("Content", bottle.transform);
+            }
     }
 
     [Fact]
@@ -104,9 +105,8 @@ public class ShopTests : GameTest
         int n = 0;
         foreach (Transform bottle in fridge.bottles)
         {
-            Assert.Equal(n < 5, bottle.gameObject.activeSelf);
-            if (n < 5) Assert.Equal(n < 3 ? new Color(1, 0.5f, 0) : new Color(0, 1, 0), bottle.Find("Content").GetComponent<Image>().color);
-            n++;
+            Assert.True(bottle.gameObject.activeSelf);
+            Assert.Equal(n++ < 3 ? new Color(1, 0.5f, 0) : new Color(0, 1, 0), bottle.Find("Content").GetComponent<Image>().color);
         }
         Assert.Equal("Juices in fridge: Apple Juice, Pear Juice", fridge.juicesInFridgeText.text);
         Assert.Equal("Current storage room: 0 L / 1.25 L", fridge.storageText.text);
@@ -124,6 +124,17 @@ public class ShopTests : GameTest
         Assert.False(fridge.upgradeFridgeButton.activeSelf);
         Assert.Equal("Current storage room: 3.75 L / 5 L", fridge.storageText.text);
         Assert.Equal("Money:\n$1", fridge.moneyText.text);
+
+        // Juice past the first fridge's five bottles goes on in the second fridge's group.
+        BlenderLid.juiceList.Add(new BlenderLid.Juices(0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 100, 2, "Pear Juice", "Pear: 100%, \n"));
+        Application.LoadLevel("FridgeScene");
+        Engine.Frame();
+        n = 0;
+        foreach (Transform bottle in fridge.bottles2)
+        {
+            Assert.Equal(n < 2, bottle.gameObject.activeSelf);
+            if (n++ < 2) Assert.Equal(new Color(0, 0, 1), bottle.Find("Content").GetComponent<Image>().color);
+        }
 
         fridge.BackButton();
         Assert.Equal("KitchenScene", Application.loadedLevelName);
