@@ -15,6 +15,7 @@ public class FBHolder : MonoBehaviour {
 	/// </summary>
 	public static bool FBInitCalled;
 	private Dictionary<string, string> profile;
+	bool pictureRetried, userNameRetried;
 
 	void Awake () 
 	{
@@ -87,7 +88,9 @@ public class FBHolder : MonoBehaviour {
 	void DealWithProfilePicture(FBResult result) {
 		if (result.Error != null) {
 			Debug.Log ("problem with getting profile picture");
-			// On error the same request is sent again; the avatar changes only on success.
+			// On a first error the same request is sent once more; the avatar changes only on success.
+			if (pictureRetried) return;
+			pictureRetried = true;
 			FB.API (Util.GetPictureURL ("me", 128, 128), Facebook.HttpMethod.GET, DealWithProfilePicture);
 			return;
 		}
@@ -100,6 +103,8 @@ public class FBHolder : MonoBehaviour {
 	void DealWithUserName(FBResult result) {
 		if (result.Error != null) {
 			Debug.Log ("problem with getting profile picture");
+			if (userNameRetried) return;
+			userNameRetried = true;
 			FB.API ("/me?fields=id,first_name", Facebook.HttpMethod.GET, DealWithUserName);
 			return;
 		}

@@ -460,9 +460,8 @@ public class SellingScene : MonoBehaviour {
 	}
 
 	public void LeftArrowButton() {
-		// The check runs before the step, so the price can end a step below zero, e.g. 0.05 goes
-		// to -0.05.
-		if(juicePrice > 0) {
+		// Steps only while half a step is left, so the price stops at zero despite float drift.
+		if(juicePrice > 0.05f) {
 			juicePrice -= 0.1f;
 			UpdateJuicePrice();
 		}

@@ -59,8 +59,8 @@ public class YouOnScooter : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // Which save component is looked up depends on how the game was entered; when neither
-        // branch runs, both stay null and only the main-menu path saves in Death.
+        // Which save component is looked up depends on how the game was entered; Death saves
+        // through the one found, and when neither branch runs, nothing saves.
         if(MainMenuScene.mainMenuLoaded)
         {
             dataPersistence = GameObject.FindGameObjectWithTag("DataPersistence").GetComponent<DataPersistence>();
@@ -186,7 +186,10 @@ public class YouOnScooter : MonoBehaviour
         {
             dataPersistence.SaveGame();
         }
-        
+        else if(CreditsScene.gameType != "Juicehead")
+        {
+            HASData.SaveGame();
+        }
     }
 
     // Update is called once per frame

@@ -100,6 +100,14 @@ public class RailAndWheelieTests : GameTest
         Assert.False(rider.bronzeMedal.activeSelf);
         rider.BackButton();
         Assert.Equal("MiniGamesScene", Application.loadedLevelName);
+
+        // Another build's Speed Rail, entered outside the main menu, saves through HASData.
+        CreditsScene.gameType = "Speed Rail";
+        YouOnScooter.runIntro = false;
+        Load("KickScooterRailChallengeScene", () => { Add<HASData>("HASData", null, "DataPersistence"); BuildRail(); });
+        Engine.Frame();
+        Fall();
+        Assert.True(File.Exists(saveFile));
     }
 
     [Fact]

@@ -153,6 +153,13 @@ public class SellingTests : GameTest
         cyclist.CheckWhosNext();
         Assert.Equal("Kick Scooter", selling.currentType);
 
+        // Lowered from $4.1, the price stops at zero, not a step below it.
+        selling.ChangeJuicePriceButton();
+        for (int i = 0; i < 31; i++) selling.RightArrowButton();
+        for (int i = 0; i < 50; i++) selling.LeftArrowButton();
+        for (int i = 0; i < 10; i++) selling.RightArrowButton();
+        Assert.Equal("$1", selling.juicePriceText.text);
+        selling.XMarkButton();
         selling.SellButton();
         Assert.Empty(BlenderLid.juiceList);
         kick.CheckWhosNext();
