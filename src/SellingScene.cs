@@ -285,10 +285,10 @@ public class SellingScene : MonoBehaviour {
 	/// refusal grows with price, e.g. at 1.4 a draw below 0.4 (40%) means no sale.
 	/// </summary>
 	public void SellButton () {
-		float addThis = Random.Range(0, 1f);
+		float refusalRoll = Random.Range(0, 1f);
 		bool noSale = false;
 		Text saySomething = null;
-		if(addThis < juicePrice - 1) {
+		if(refusalRoll < juicePrice - 1) {
 			saleOrNotText.color = redColor;
 			saleOrNotText.text = "No sale.";
 			noSale = true;

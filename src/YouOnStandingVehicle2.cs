@@ -234,19 +234,19 @@ public class YouOnStandingVehicle2 : MonoBehaviour
         // needs at least 8 entries.
         int randomCloud = Random.Range(0, 8);
         float randomY = Random.Range(-5f, 5f);
-        GameObject X = Instantiate(clouds[randomCloud], transform.position
+        GameObject newCloud = Instantiate(clouds[randomCloud], transform.position
             + new Vector3(12, randomY, 5), Quaternion.identity) as GameObject;
-        X.transform.localScale = Vector2.one * Random.Range(.5f, 2f);
-        X = Instantiate(clouds[randomCloud], transform.position +
+        newCloud.transform.localScale = Vector2.one * Random.Range(.5f, 2f);
+        newCloud = Instantiate(clouds[randomCloud], transform.position +
             new Vector3(randomY, 10, 5), Quaternion.identity) as GameObject;
-        X.transform.localScale = Vector2.one * Random.Range(.5f, 2f);
-        X = Instantiate(clouds[randomCloud], transform.position + new
+        newCloud.transform.localScale = Vector2.one * Random.Range(.5f, 2f);
+        newCloud = Instantiate(clouds[randomCloud], transform.position + new
             Vector3(-12, randomY, 5), Quaternion.identity) as GameObject;
-        X.transform.localScale = Vector2.one * Random.Range(.5f, 2f);
-        X = Instantiate(clouds[randomCloud], transform.position +
+        newCloud.transform.localScale = Vector2.one * Random.Range(.5f, 2f);
+        newCloud = Instantiate(clouds[randomCloud], transform.position +
         new Vector3(randomY, -10, 5), Quaternion.identity
         ) as GameObject;
-        X.transform.localScale = Vector2.one * Random.Range(.5f, 2f);
+        newCloud.transform.localScale = Vector2.one * Random.Range(.5f, 2f);
     }
     void MakeFuel()
     {
@@ -278,15 +278,15 @@ public class YouOnStandingVehicle2 : MonoBehaviour
         // travel.
         float randomY = Random.Range(0f, 30f);
         float randomY2 = Random.Range(0f, 30f);
-        GameObject X = Instantiate(bird, transform.position
+        GameObject leftBird = Instantiate(bird, transform.position
             + new Vector3(-10, randomY, 0), Quaternion.identity) as GameObject;
-        X.transform.Rotate(0, 180, 0);
-        X.GetComponent<Rigidbody2D>().velocity = new Vector3(3, 0, 0);
+        leftBird.transform.Rotate(0, 180, 0);
+        leftBird.GetComponent<Rigidbody2D>().velocity = new Vector3(3, 0, 0);
 
-        GameObject Y = Instantiate(bird, transform.position +
+        GameObject rightBird = Instantiate(bird, transform.position +
             new Vector3(10, randomY2, 0), Quaternion.identity) as GameObject;
 
-        Y.GetComponent<Rigidbody2D>().velocity = new Vector3(-3, 0, 0);
+        rightBird.GetComponent<Rigidbody2D>().velocity = new Vector3(-3, 0, 0);
     }
 
     public void TestButton()
