@@ -44,14 +44,14 @@ public class MainScene : MonoBehaviour {
 		// Pineapple and watermelon cost 3 to 5, strawberries 0.38 to 0.63, and everything else
 		// 0.75 to 1.25.
 		if (firstLoad) {
-			orangePrice = (Random.Range (0.75f, 1.25f));
-			pineapplePrice = (Random.Range (3f, 5f));
-			applePrice = (Random.Range (0.75f, 1.25f));
-			bananaPrice = (Random.Range (0.75f, 1.25f));
-			pearPrice = (Random.Range (0.75f, 1.25f));
-			strawberryPrice = (Random.Range (0.38f, 0.63f));
-			lemonPrice = (Random.Range (0.75f, 1.25f));
-			watermelonPrice = (Random.Range (3f, 5f));
+			orangePrice = Random.Range (0.75f, 1.25f);
+			pineapplePrice = Random.Range (3f, 5f);
+			applePrice = Random.Range (0.75f, 1.25f);
+			bananaPrice = Random.Range (0.75f, 1.25f);
+			pearPrice = Random.Range (0.75f, 1.25f);
+			strawberryPrice = Random.Range (0.38f, 0.63f);
+			lemonPrice = Random.Range (0.75f, 1.25f);
+			watermelonPrice = Random.Range (3f, 5f);
 			firstLoad = false;
 		}
 	}

@@ -16,6 +16,6 @@ public class ScooterScene : MonoBehaviour {
         int i = Random.Range(0, 10);
         // Places one stone at a random point inside the rectangle spanned by LL and UR in world
         // space.
-        GameObject bg = Instantiate(stones[i], new Vector2(Random.Range(LLWorld.x, URWorld.x), Random.Range(LLWorld.y, URWorld.y)), Quaternion.identity) as GameObject;
+        Instantiate(stones[i], new Vector2(Random.Range(LLWorld.x, URWorld.x), Random.Range(LLWorld.y, URWorld.y)), Quaternion.identity);
     }
 }

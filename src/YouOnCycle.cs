@@ -160,10 +160,9 @@ public class YouOnCycle : MonoBehaviour {
     void Update() {
         if (canTouch) {
             foreach (Touch touch in Input.touches) {
-                float touchXPos = touch.position.x;
                 // Maps the touch x onto a range of -7.5 to 7.5, so realPos > 0 means the right
                 // half of the screen.
-                float realPos = -7.5f + (15f * touchXPos / Screen.width);
+                float realPos = -7.5f + 15f * touch.position.x / Screen.width;
                 if (realPos > 0f) {
                     if (!cycling) {
                         anim.SetBool("YouCycling", true);
@@ -187,7 +186,7 @@ public class YouOnCycle : MonoBehaviour {
                     // The forward push is applied only while the rotation quaternion's z is below
                     // 0.6.
                     if (transform.rotation.z < 0.6f) {
-                        rb2d.angularVelocity += 8f * -1f;
+                        rb2d.angularVelocity -= 8f;
                     }
                 }
             }

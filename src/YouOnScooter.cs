@@ -213,7 +213,7 @@ public class YouOnScooter : MonoBehaviour
             timer += Time.deltaTime;
             // Score depends on multiplier, not timer; multiplier starts at 1 and grows by one per
             // second, so after 9 s it is 10 and the score is 100/15 ≈ 6.7 m.
-            score = ((multiplier * multiplier )) / 15;
+            score = multiplier * multiplier / 15;
 
             timerText.text = System.Math.Round(score, 1) + " m";
 

@@ -194,7 +194,7 @@ public class YouOnStandingVehicle2 : MonoBehaviour
         }
         // Altitude is world y offset by 1.45 so the starting height reads near zero; it is
         // computed every frame, even after death.
-        meters = (transform.position.y) + 1.45f;
+        meters = transform.position.y + 1.45f;
 
         // scoreSet freezes the best height once fuel runs out, so falling afterwards cannot change
         // it.
